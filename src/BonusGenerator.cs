@@ -12,6 +12,7 @@ public class BonusGenerator : MonoBehaviour {
 		public float spawnWait;
 		public float startWait;
 		public float waveWait;
+		public GUIText scoreText;
 
 		private GameObject[] noOfStones;
 		private int no_ofObjects;
@@ -76,7 +77,7 @@ public class BonusGenerator : MonoBehaviour {
 
 		void UpdateScore ()
 		{
-				
+				scoreText.text = "Score: " + score;
 		}
 
 		
