@@ -13,7 +13,10 @@ namespace UnityEngine {
 		static HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>(), started = new HashSet<MonoBehaviour>();
 
 		public static void Reset () {
-			scene.Clear(); routines.Clear(); awoken.Clear(); started.Clear();
+			scene.Clear();
+			routines.Clear();
+			awoken.Clear();
+			started.Clear();
 			Time.time = 0;
 			Application.hasQuit = false;
 		}
