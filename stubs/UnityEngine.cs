@@ -10,12 +10,11 @@ namespace UnityEngine {
 	public static class Engine {
 		internal static List<GameObject> scene = new List<GameObject>();
 		static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
-		static HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>(), started = new HashSet<MonoBehaviour>();
+		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 
 		public static void Reset () {
 			scene.Clear();
 			routines.Clear();
-			awoken.Clear();
 			started.Clear();
 			Time.time = 0;
 			Application.hasQuit = false;
@@ -27,19 +26,17 @@ namespace UnityEngine {
 				return;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			foreach (var b in Behaviours()) if (awoken.Add(b)) b.Call("Awake");
-			foreach (var b in Behaviours()) if (started.Add(b)) b.Call("Start");
-			foreach (var b in Behaviours()) b.Call("FixedUpdate");
-			foreach (var b in Behaviours()) b.Call("Update");
+			var behaviours = scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			var fresh = behaviours.Where(started.Add).ToList();
+			foreach (var b in fresh) b.Call("Awake");
+			foreach (var b in fresh) b.Call("Start");
+			foreach (var b in behaviours) b.Call("FixedUpdate");
+			foreach (var b in behaviours) b.Call("Update");
 			foreach (var r in routines.Where(r => r.at <= Time.time).ToList()) {
 				routines.Remove(r);
 				if (r.owner.gameObject.activeInHierarchy)
 					Step(r.owner, r.routine);
 			}
-		}
-
-		static List<MonoBehaviour> Behaviours () {
-			return scene.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		internal static void Step (MonoBehaviour owner, IEnumerator routine) {
