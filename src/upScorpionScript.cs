@@ -8,7 +8,7 @@ public class upScorpionScript : MonoBehaviour {
 	/// Static, so only one scorpion state is shared across all instances.
 	/// </summary>
 	public static bool isScorpionDead;
-	string[] index = {"scorpion_death","scorpion_walk"};
+	string[] animationNames = {"scorpion_death","scorpion_walk"};
 	public Animation scorpion_anim;
 	public static int enemScore;
 	// Use this for initialization
@@ -30,7 +30,7 @@ public class upScorpionScript : MonoBehaviour {
 		// Every collision adds 100, including repeat hits during the two-second death delay.
 		enemScore += 100;
 		prticle.SetActive (true);
-		scorpion_anim.CrossFade(index[0],0.2f,PlayMode.StopAll);
+		scorpion_anim.CrossFade(animationNames[0],0.2f,PlayMode.StopAll);
 		isScorpionDead = true;
 		// Waits two seconds so the death animation can play before the object is removed.
 		Invoke ("destruction", 2.0f);
